@@ -93,6 +93,9 @@ public static class Scenes
 
     static void BuildUI()
     {
+        // Before UIManager, whose Awake shows the first panel, which updates these.
+        Make("Updatecoins").AddComponent<Text>().gameObject.AddComponent<Updatecoins>();
+        Make("WatchVideoPop").AddComponent<WatchVideoPop>();
         UIManager ui = Make("UIManager").AddComponent<UIManager>();
         ui.showingpage = UIManager.DefaultPage.None;
         foreach (string panel in Panels)
@@ -144,8 +147,6 @@ public static class Scenes
         });
         Wire(upgrade);
 
-        Make("Updatecoins").AddComponent<Text>().gameObject.AddComponent<Updatecoins>();
-        Make("WatchVideoPop").AddComponent<WatchVideoPop>();
     }
 
     static void BuildLevel()

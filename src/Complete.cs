@@ -117,6 +117,8 @@ public class Complete : MonoBehaviour
             RPlayer.Instance.PlayClip3();
         }
 
+        GooglePlayManager.checkAchievementUnlock(GameManager.selectedlevel);
+
         // selectedlevel moves to the next level here, so OnReplayClick decrements it to go back to
         // the level just played.
         if (GameManager.selectedlevel < 15)
@@ -137,6 +139,7 @@ public class Complete : MonoBehaviour
         DispLevelCoins.text = (Coincollect.coinscollected * 10).ToString();
         GameManager.SavedCoins += Coincollect.coinscollected * 10;
         _displaycoins.text = GameManager.SavedCoins.ToString();
+        GooglePlayManager.submitScoreToLeaderBoard(GameManager.SavedCoins);
         // Shown distance is kkdist / 4 rounded to two decimals, so 1001 becomes 250.25. Both
         // counters are then zeroed so the next run starts from 0.
         DispDistance.text = System.Math.Round(Speedfind.kkdist / 4f, 2).ToString();
@@ -167,7 +170,9 @@ public class Complete : MonoBehaviour
     public void OnReplayClick()
     {
         CheckPointController.Reset();
-        GameManager.selectedlevel--;
+        // At level 15 OnEnable hid Next and did not advance selectedlevel.
+        if (nxt.activeSelf)
+            GameManager.selectedlevel--;
 
         Application.LoadLevel("Level " + GameManager.selectedlevel);
     }
@@ -216,8 +221,8 @@ public class Complete : MonoBehaviour
     #region  Google play Stuff Here
 
     /// <summary>
-    /// After a completed video this adds twice thislevelCoins on top of the amount OnEnable already
-    /// added. A 70-coin level gets 140 more, for 210 in total.
+    /// After a completed video this adds thislevelCoins once more on top of the amount OnEnable
+    /// already added, so a 70-coin level ends at 140.
     /// </summary>
     public void DoubleMyCoinsForThisLevel()
     {
@@ -226,7 +231,7 @@ public class Complete : MonoBehaviour
                 if (isVideoComplete)
                 {
                     print("watched Video reward here double now..." + thislevelCoins);
-                    GameManager.SavedCoins += thislevelCoins * 2;
+                    GameManager.SavedCoins += thislevelCoins;
 
                     if (Updatecoins.obj)
                     {

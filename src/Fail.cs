@@ -212,13 +212,13 @@ public class Fail : MonoBehaviour
             iTween.ScaleFrom(noenergy, iTween.Hash("x", 0, "y", 0, "time", 0.5f, "easeType", iTween.EaseType.easeInOutBack, "islocal", true));
         }
 
-        // The total is displayed before the level coins are added. coinscollected is then zeroed
+        // The total is displayed after the level coins are added. coinscollected is then zeroed
         // so those coins are not counted again.
-        _displaycoins.text = GameManager.SavedCoins.ToString();
         DispLevelCoins.text = (Coincollect.coinscollected*10).ToString();
         GameManager.SavedCoins += Coincollect.coinscollected * 10;
+        _displaycoins.text = GameManager.SavedCoins.ToString();
         Coincollect.coinscollected = 0;
-        DispDistance.text = "5";
+        DispDistance.text = System.Math.Round(Speedfind.kkdist / 4f, 2).ToString();
         Invoke("ShowAd", GirlGameConfigs.LCDelayPre);
     }
     public void OnCloseIns()
@@ -241,6 +241,13 @@ public class Fail : MonoBehaviour
     {
         iTween.PunchScale(watchvid, iTween.Hash("x", 1.5f, "y", 0.5f, "islocal", true, "time", 1.5f));
         UIManager.clickvidbtn = "Video_ResumeLevel";
+        GirlGameConfigs.mee.showAnyRewardedVideoHere((isVideoComplete) =>
+            {
+                if (isVideoComplete)
+                {
+                    resumeGameDone();
+                }
+            });
     }
 
     public void FreeResumes()

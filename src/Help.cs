@@ -32,13 +32,15 @@ public class Help : MonoBehaviour
 
     IEnumerator FadeOut()
     {
-
-        // Only waits. The image colour is never changed in this coroutine.
+        // The image's alpha steps from 1 down to 0.
+        Color col = helpimg.color;
         float ft = 1;
         while (ft > 0)
         {
             yield return new WaitForSeconds(0.05f);
             ft -= 0.05f;
+            col.a = ft;
+            helpimg.color = col;
         }
 
         // Marks help as seen, then loads the selected level.

@@ -61,12 +61,12 @@ public class RPlayer : MonoBehaviour {
 		musicsource.loop = MusicLoop;
         if (MusicPlayDefault) { musicsource.Play(); }
         
-        // The second music source reuses MusicLoop, not MusicLoopPlaybg. It does not auto-play;
-        // PlayMusic2 starts it.
+        // The second music source loops by MusicLoopPlaybg. It does not auto-play; PlayMusic2
+        // starts it.
         musicsource2 = gameObject.AddComponent<AudioSource> ();
         musicsource2.volume = musicvolume2playBG;
         musicsource2.clip = playbg2music;
-        musicsource2.loop = MusicLoop;
+        musicsource2.loop = MusicLoopPlaybg;
         
         // A parallel source exists only when its clip is assigned. The matching PlayClipN or
         // StopClipN then hits a null source if the clip was left empty.

@@ -109,6 +109,7 @@ public class SelectLevel : MonoBehaviour {
 		
 		PlayerPrefs.SetString ("VideosUnlocks", newst);
 		
+		InitVids ();
 		InitLocks ();
 		
 	}
@@ -170,6 +171,7 @@ public class SelectLevel : MonoBehaviour {
 		if(GirlGameConfigs.mee)
 			GirlGameConfigs.mee.showRotationAds(GameManager.selectedlevel,AdsPageType.upgradeOrLevelSelection,false);
 
+		InitVids ();
 		InitLocks ();
 
 			}
@@ -189,6 +191,10 @@ public class SelectLevel : MonoBehaviour {
 public void OnVidClick(int no)
 {
         vidclicklevel = no;
+		GirlGameConfigs.mee.showAnyRewardedVideoHere ((isVideoComplete) => {
+			if (isVideoComplete)
+				WatchUnlockVidSuccess ();
+		});
 	}
 
 	/// <summary>

@@ -163,19 +163,18 @@ public class Upgrade : MonoBehaviour {
             lockrs[0].SetActive(true);
             bikes[0].SetActive(true);
 
-            // Bike 1 reads bike 2's lock state into lockrs[1], which stays hidden after the loop.
-            // Each other branch first turns off all five lockers and bikes, then shows only the
-            // entry for no.
+            // Each branch first turns off all five lockers and bikes, then shows only the entry for
+            // no.
             if (IsBikeLocked(1))
             {
                 // Child 0 of a locker is shown while the bike is locked, child 1 once it is
                 // unlocked.
-                lockrs[1].transform.GetChild(0).gameObject.SetActive(true);
-                lockrs[1].transform.GetChild(1).gameObject.SetActive(false);
+                lockrs[0].transform.GetChild(0).gameObject.SetActive(true);
+                lockrs[0].transform.GetChild(1).gameObject.SetActive(false);
             }
             else {
-                lockrs[1].transform.GetChild(0).gameObject.SetActive(false);
-                lockrs[1].transform.GetChild(1).gameObject.SetActive(true);
+                lockrs[0].transform.GetChild(0).gameObject.SetActive(false);
+                lockrs[0].transform.GetChild(1).gameObject.SetActive(true);
             }
 
             
@@ -362,8 +361,8 @@ public class Upgrade : MonoBehaviour {
     }
     public void OnPrevBikeClick()
     {
-        // selectedbike never drops below 1 here, because the prev button is disabled at 1.
-        selectedbike = selectedbike < 1 ? 1 : selectedbike - 1;
+        // Clamped at 1, where the prev button is also disabled.
+        selectedbike = selectedbike <= 1 ? 1 : selectedbike - 1;
         ConditionalBike(selectedbike);
         print("selected bikd prev:" + selectedbike);
 
@@ -469,6 +468,14 @@ public class Upgrade : MonoBehaviour {
         if (RPlayer.Instance)RPlayer.Instance.PlayClip1();
         // Stores a 0-based index. checkVideoUnlockButtons adds 1 back to redraw that bike.
         cuurentWatchIndex = bno - 1;
+        GirlGameConfigs.mee.showAnyRewardedVideoHere((isVideoComplete) =>
+            {
+                if (isVideoComplete)
+                {
+                    UnlockBikeNo(bno);
+                    checkVideoUnlockButtons();
+                }
+            });
     }
     public void sharetoUnlock(int bno)
     {
