@@ -9,7 +9,7 @@ public class iTween
 {
     public enum EaseType { linear, easeOutSine, easeInOutSine, easeOutBack, easeInOutBack, punch }
 
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { pingPong }
 
     public static Hashtable Hash(params object[] args)
     {

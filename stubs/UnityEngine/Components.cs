@@ -27,17 +27,14 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
-            isPlaying = clip != null;
             Console.WriteLine("Audio: " + (clip == null ? "nothing" : clip.name) + (loop ? " (loop)" : string.Empty));
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 

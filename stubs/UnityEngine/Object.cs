@@ -122,7 +122,6 @@ namespace UnityEngine
         Transform parentTransform;
 
         public Vector3 localPosition, localEulerAngles;
-        public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent
         {
