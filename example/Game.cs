@@ -43,7 +43,11 @@ public static class Game
         if (target == null)
             Console.WriteLine("No active object named " + words[words[0] == "show" ? 1 : 0]);
         else if (words[0] == "show")
+        {
+            Vector3 p = target.transform.position;
+            Console.WriteLine(target.name + " at (" + p.x + ", " + p.y + ", " + p.z + ")");
             Show(target.transform, "  ");
+        }
         else
         {
             target.SendMessage(words[1], words.Length > 2 ? Argument(words[2]) : null);
@@ -71,8 +75,10 @@ public static class Game
                 continue;
             Text text = child.GetComponent<Text>();
             Button button = child.GetComponent<Button>();
+            Image image = child.GetComponent<Image>();
             Console.WriteLine(indent + child.name + (text != null ? " \"" + text.text + "\"" : string.Empty)
-                + (button != null ? (button.interactable ? " [button]" : " [button, off]") : string.Empty));
+                + (button != null ? (button.interactable ? " [button]" : " [button, off]") : string.Empty)
+                + (image != null ? " [image, alpha " + Math.Round(image.color.a, 2) + ", fill " + image.fillAmount + "]" : string.Empty));
             Show(child, indent + "  ");
         }
     }

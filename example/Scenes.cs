@@ -78,8 +78,11 @@ public static class Scenes
         plugin.AddComponent<CallBAcksVideoInapps>();
         plugin.AddComponent<DontDestroyOnLoad>();
 
+        // Menu music plays once; race music loops by its own flag.
         GameObject audio = Make("RPlayer");
-        Wire(audio.AddComponent<RPlayer>());
+        RPlayer player = audio.AddComponent<RPlayer>();
+        player.MusicLoop = false;
+        Wire(player);
         audio.AddComponent<DontDestroyOnLoad>();
 
         GameObject play = Make("GooglePlayManager");

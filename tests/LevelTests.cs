@@ -229,14 +229,12 @@ public class LevelTests : Play
     [Fact]
     public void Job26_EachScreenPlaysItsMusicAndRaceMusicLoopsByItsOwnFlag()
     {
-        Assert.Contains("Audio: music (loop)", Output);
-        RPlayer.Instance.MusicLoopPlaybg = false;
-        Do("RPlayer Start");
+        Assert.Contains("Audio: music\n", Output);
         Ride(2);
-        Assert.Contains("Audio: levelselectionmusic (loop)", Output);
+        Assert.Contains("Audio: levelselectionmusic\n", Output);
         Assert.Contains("Audio: ParallelClip1", Output);
         Do("wait 1");
-        Assert.Contains("Audio: playbg2music\n", Output);
+        Assert.Contains("Audio: playbg2music (loop)", Output);
         Do("UIManager ShowFailmanager");
         Assert.Contains("Audio: ParallelClip2", Output);
     }
