@@ -60,8 +60,8 @@ public static class Scenes
                 value = Make(f.Name, script.transform).AddComponent(t);
             else
                 value = Activator.CreateInstance(t);
-            if (value is Object asset && !(value is Component) && !(value is GameObject))
-                asset.name = f.Name;
+            if (value is Object named)
+                named.name = f.Name;
             if (value is MonoBehaviour inner)
                 Wire(inner);
             f.SetValue(script, value);
