@@ -39,9 +39,10 @@ public static class Game
             Application.RunFrames(float.Parse(words[1], CultureInfo.InvariantCulture));
             return;
         }
-        GameObject target = GameObject.Find(words[words[0] == "show" ? 1 : 0]);
+        string name = words[words[0] == "show" ? 1 : 0];
+        GameObject target = GameObject.Find(name);
         if (target == null)
-            Console.WriteLine("No active object named " + words[words[0] == "show" ? 1 : 0]);
+            Console.WriteLine("No active object named " + name);
         else if (words[0] == "show")
         {
             Vector3 p = target.transform.position;

@@ -5,16 +5,21 @@ using Xunit;
 
 public class LevelTests : Play
 {
+    /// <summary>The number in the HUD's "Distance :N km".</summary>
+    static double HudDistance()
+    {
+        return double.Parse(Text("DistanceDisp").Split(':')[1].Split(' ')[0]);
+    }
+
     [Fact]
     public void Job15_HudShowsSpeedAndGrowingDistanceWhileTheBikeMoves()
     {
         Ride(2);
         Do("wait 1");
         Assert.Equal("Speed  :  36  km/h", Text("DispSpeed"));
-        double first = double.Parse(Text("DistanceDisp").Split(':')[1].Split(' ')[0]);
+        double first = HudDistance();
         Do("wait 1");
-        double second = double.Parse(Text("DistanceDisp").Split(':')[1].Split(' ')[0]);
-        Assert.InRange(second - first, 2.4, 2.6);
+        Assert.InRange(HudDistance() - first, 2.4, 2.6);
     }
 
     [Fact]
