@@ -97,7 +97,7 @@ public static class Scenes
     static void BuildUI()
     {
         // Before UIManager, whose Awake shows the first panel, which updates these.
-        Make("Updatecoins").AddComponent<Text>().gameObject.AddComponent<Updatecoins>();
+        Make("Updatecoins").AddComponent<Updatecoins>();
         Make("WatchVideoPop").AddComponent<WatchVideoPop>();
         UIManager ui = Make("UIManager").AddComponent<UIManager>();
         ui.showingpage = UIManager.DefaultPage.None;

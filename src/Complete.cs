@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Level-complete panel. Each time it is enabled it awards this run's coins, shows stars and
-/// distance, advances GameManager.selectedlevel and unlocks that next level.
+/// Level-complete panel. The first time it is enabled in a level it awards this run's coins, shows
+/// stars and distance, advances GameManager.selectedlevel and unlocks that next level.
 /// </summary>
 public class Complete : MonoBehaviour
 {
@@ -28,6 +28,8 @@ public class Complete : MonoBehaviour
 
 
     private int thislevelCoins ;
+    // Set on the first show, so showing the panel again (back from the shop) awards nothing more.
+    bool completeplayonce = false;
     /// <summary>
     /// Coin totals per level, indexed by selectedlevel - 1. The 15 entries cover levels 1 to 15,
     /// and starsCheck divides them into star thresholds.
@@ -88,6 +90,11 @@ public class Complete : MonoBehaviour
             iTween.MoveFrom(unlocklevelsbtn, iTween.Hash("y", -1000, "time", 0.4f, "delay", 1.1f, "easeType", iTween.EaseType.easeOutSine, "islocal", true));
         }
 
+        if (completeplayonce)
+        {
+            return;
+        }
+        completeplayonce = true;
         // Stars 2 and 3 are re-enabled on every show because a previous show may have hidden them.
         star2.SetActive(true);
         star3.SetActive(true);

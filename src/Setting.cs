@@ -40,7 +40,11 @@ public class Setting : MonoBehaviour {
 	public void OnBackClick ()
 	{
 		gameObject.SetActive (false);
-		UIManager.Instance.ShowMenu ();
+		// Returns to the page that opened Settings: the pause panel, else the menu with its music.
+		if (UIManager.Instance.PrevPage == UIManager.Instance.Pause)
+			UIManager.Instance.ShowPause ();
+		else
+			UIManager.Instance.ShowMenu ();
 
 	}
 

@@ -177,6 +177,6 @@ public class Shop : MonoBehaviour {
 
 	public void OnDoubleCoinsClick()
 	{
-		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoins);
+		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoinsDouble);
 	}
 }

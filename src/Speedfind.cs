@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Sits on rigid_bike. Each frame it reads the bike's speed in km/h from its Rigidbody and adds the
-/// distance ridden to distance and to the static kkdist, which Complete shows and zeroes.
+/// distance ridden to distance and to the static kkdist, which the HUD, Complete and Fail show.
+/// kkdist starts from 0 on a run started afresh and carries on through a resume at a checkpoint.
 /// </summary>
 public class Speedfind : MonoBehaviour
 {
@@ -18,6 +19,12 @@ public class Speedfind : MonoBehaviour
     {
         obj = this;
         rb = GetComponent<Rigidbody>();
+    }
+
+    void Start()
+    {
+        if (CheckPointController.obj.TriggeredIndex() < 0)
+            kkdist = 0d;
     }
 
     void Update()

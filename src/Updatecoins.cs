@@ -1,8 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
-/// The scene's coin counter: shows GameManager.SavedCoins in its Text when asked.
+/// Hands a new coin total on: asks each coin screen that exists to show GameManager.SavedCoins.
 /// </summary>
 public class Updatecoins : MonoBehaviour
 {
@@ -15,6 +14,13 @@ public class Updatecoins : MonoBehaviour
 
     public void updateandDispalyCoins()
     {
-        GetComponent<Text>().text = GameManager.SavedCoins.ToString();
+        if (Complete.ins)
+            Complete.ins.updateCoinsNew();
+        if (Fail.obj)
+            Fail.obj.updateCoinsNew();
+        if (SelectLevel.obj)
+            SelectLevel.obj.UpdateCoins();
+        if (Upgrade.mee)
+            Upgrade.mee.UpdateCoins();
     }
 }

@@ -20,6 +20,8 @@ public class LevelTests : Play
         double first = HudDistance();
         Do("wait 1");
         Assert.InRange(HudDistance() - first, 2.4, 2.6);
+        Do("UIManager ShowFailmanager", "Fail OnReplayClick", "LevelSelection OnIconClick 2", "Upgrade UsingBike 1", "wait 0.1");
+        Assert.InRange(HudDistance(), 0, 0.5);
     }
 
     [Fact]
@@ -79,9 +81,10 @@ public class LevelTests : Play
         Assert.InRange(double.Parse(Text("DispDistance")), 2.5, 3);
         Assert.Equal("101000000000000", PlayerPrefs.GetString("BMXRACERLEVELLOCKS"));
         Do("Complete DoubleMyCoinsForThisLevel");
-        Assert.Equal(140, GameManager.SavedCoins);
-        Do("Complete OnCoinsClick", "Shop OnBackClick");
-        Assert.Equal("[Level 2] Complete", Panels());
+        Assert.Equal((140, "140"), (GameManager.SavedCoins, Text("_displaycoins")));
+        Do("Complete OnCoinsClick", "Shop OnBackClick", "Complete OnCoinsClick", "Shop OnBackClick");
+        Assert.Equal(("[Level 2] Complete", 140), (Panels(), GameManager.SavedCoins));
+        Assert.Equal("101000000000000", PlayerPrefs.GetString("BMXRACERLEVELLOCKS"));
         Do("Complete OnNextClick");
         Assert.Equal("[Menu] LevelSelection", Panels());
     }
@@ -107,7 +110,7 @@ public class LevelTests : Play
         Ride(level);
         Do("Finish OnTriggerEnter char_anim");
         Assert.Equal(next, Find("nxt") != null);
-        Do("Complete OnReplayClick");
+        Do("Complete OnCoinsClick", "Shop OnBackClick", "Complete OnReplayClick");
         Assert.Equal("[Level " + level + "] ingameUI", Panels());
     }
 
@@ -139,9 +142,11 @@ public class LevelTests : Play
         GirlGameConfigs.PayForTest(true);
         Do("Fail FreeResumes");
         Assert.Equal((true, false), (Find("ResumeNow") != null, Find("watchVideoBtn") != null));
-        Do("Fail ResumeOnVideoInsClick");
+        double ridden = Speedfind.kkdist;
+        Do("Fail ResumeOnVideoInsClick", "wait 0.1");
         Assert.Equal("[Level 2] ingameUI", Panels());
-        Assert.InRange(BikeX(), 100, 101);
+        Assert.InRange(BikeX(), 100, 103);
+        Assert.True(ridden > 0 && Speedfind.kkdist > ridden);
     }
 
     [Fact]
@@ -164,7 +169,7 @@ public class LevelTests : Play
         Do("PauseButton OnMouseDown");
         Assert.Equal(("[Level 2] Pause", 0f), (Panels(), Time.timeScale));
         double distance = Speedfind.kkdist;
-        Do("wait 1", "Pause OnearnbtnClick", "Shop OnBackClick", "Pause OnnoadsClick");
+        Do("wait 1", "Pause OnearnbtnClick", "Shop OnBackClick", "Pause OnnoadsClick", "Pause OnsettingsbtnClick", "Setting OnBackClick");
         Assert.Equal(("[Level 2] Pause", distance), (Panels(), Speedfind.kkdist));
         Assert.Contains("Billing: noads not bought (unpaid)", Output);
         Do("Pause OnContinueClick", "wait 1");
@@ -234,7 +239,8 @@ public class LevelTests : Play
     [Fact]
     public void Job26_EachScreenPlaysItsMusicAndRaceMusicLoopsByItsOwnFlag()
     {
-        Assert.Contains("Audio: music\n", Output);
+        // First launch: Menu.OnEnable mutes before Menu.Start writes "sound on".
+        Assert.Contains("Audio: music (muted)\n", Output);
         Ride(2);
         Assert.Contains("Audio: levelselectionmusic\n", Output);
         Assert.Contains("Audio: ParallelClip1", Output);

@@ -22,7 +22,6 @@ public class MenuTests : Play
         Assert.Equal("110000000000000", PlayerPrefs.GetString("BMXRACERLEVELLOCKS"));
         Assert.Equal(0, AudioListener.volume);
         Assert.Equal("50", Text("coinstext"));
-        Assert.Equal("50", Text("Updatecoins"));
     }
 
     [Fact]
@@ -49,14 +48,17 @@ public class MenuTests : Play
         Do("Menu OnSettingClick");
         Assert.NotNull(Find("OffBtn"));
         Assert.Null(Find("OnBtn"));
-        Do("Setting Off_Click");
+        Do("Setting Off_Click", "Setting OnBackClick");
         Assert.Equal(("true", 0f), (PlayerPrefs.GetString("MuteSounds"), AudioListener.volume));
-        Do("Setting OnHomeClick", "Menu OnSettingClick");
+        Assert.EndsWith("Audio: music (muted)" + Environment.NewLine, Output);
+        Do("Menu OnSettingClick", "Setting OnHomeClick", "Menu OnSettingClick");
         Assert.NotNull(Find("OnBtn"));
         Assert.Null(Find("OffBtn"));
         Do("Setting On_Click");
         Assert.Equal(("false", 1f), (PlayerPrefs.GetString("MuteSounds"), AudioListener.volume));
         Assert.NotNull(Find("OffBtn"));
+        Do("Setting OnBackClick");
+        Assert.EndsWith("Audio: music" + Environment.NewLine, Output);
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public class ReportTests
         Assert.Equal((3, 1, 1, 1), (suite.tests, suite.passed, suite.failures, suite.skipped));
         Assert.Equal(new[] { "a", "b", "c" }, suite.testResults.ConvertAll(r => r.name));
         Assert.Equal("FAILED", suite.testResults[2].failureText);
+        Assert.Equal("trace", suite.testResults[2].stacktrace);
         Assert.Equal("Suite", suite.testResults[2].classname);
     }
 }

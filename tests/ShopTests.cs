@@ -13,7 +13,7 @@ public class ShopTests : Play
         Assert.Equal(("", ""), (PlayerPrefs.GetString("BMXBIKEUNLOCKERSKEY"), PlayerPrefs.GetString("NoAdsDone")));
         Assert.True(Interactable("icn1"));
         Do("Shop OnDoubleCoinsClick");
-        Assert.Equal(200, GameManager.SavedCoins);
+        Assert.Equal(400, GameManager.SavedCoins);
 
         PlayerPrefs.SetString("NoAdsDone", "true");
         PlayerPrefs.SetString("BMXBIKEUNLOCKERSKEY", "11111");
@@ -53,13 +53,13 @@ public class ShopTests : Play
     [Fact]
     public void Job10_CoinsVideoPaysTheRewardDoublePaysTwiceAndAnUnwatchedVideoPaysNothing()
     {
-        Do("Menu openvideo");
-        Assert.Equal((200, "200", "[Menu] Menu WatchVideoPop"), (GameManager.SavedCoins, Text("Updatecoins"), Panels()));
+        Do("Menu OnPlayClick", "wait 0.5", "LevelSelection openvideo");
+        Assert.Equal((200, "200", "[Menu] LevelSelection WatchVideoPop"), (GameManager.SavedCoins, Text("_displaycoins"), Panels()));
         Do("WatchVideoPop CloseMe");
         GirlGameConfigs.currentRewardDetrails = GTARewardType.videoRewardCoinsDouble;
         Do("GirlGameConfigs VideoWatchedCallBacks");
         Assert.Equal(600, GameManager.SavedCoins);
         Do("GirlGameConfigs VideoWatchedCallBacks false");
-        Assert.Equal((600, "[Menu] Menu"), (GameManager.SavedCoins, Panels()));
+        Assert.Equal((600, "[Menu] LevelSelection"), (GameManager.SavedCoins, Panels()));
     }
 }

@@ -30,7 +30,7 @@ namespace UnityEngine
 
         public void Play()
         {
-            Console.WriteLine("Audio: " + (clip == null ? "nothing" : clip.name) + (loop ? " (loop)" : string.Empty));
+            Console.WriteLine("Audio: " + (clip == null ? "nothing" : clip.name) + (loop ? " (loop)" : string.Empty) + (AudioListener.volume == 0 ? " (muted)" : string.Empty));
         }
 
         public void Stop()

@@ -24,6 +24,7 @@ namespace PlayFab.UUnit
             var testResult = new TestCaseReport()
             {
                 message = message,
+                stacktrace = stacktrace,
                 classname = InternalReport.name,
                 failureText = finishState.ToString(),
                 finishState = finishState,
