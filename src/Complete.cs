@@ -95,7 +95,7 @@ public class Complete : MonoBehaviour
             return;
         }
         completeplayonce = true;
-        // Stars 2 and 3 are re-enabled on every show because a previous show may have hidden them.
+        // Stars 2 and 3 are shown first; the star count below hides those not earned.
         star2.SetActive(true);
         star3.SetActive(true);
         if (starsCheck(Coincollect.coinscollected) == 3)

@@ -26,7 +26,6 @@ public abstract class Play
         CheckPointController.Reset();
         Fail.failplayonce = false;
         UIManager.Externalload = UIManager.DefaultPage.None;
-        Speedfind.kkdist = 0;
         GirlGameConfigs.PayForTest(false);
         GirlGameConfigs.no4Popups = false;
         Console.SetOut(output);
