@@ -34,8 +34,8 @@ public class Fail : MonoBehaviour
     public GameObject ResumeNow;
 
     /// <summary>
-    /// Static guard so re-enabling the panel in the same attempt does not rerun the sequence. Start
-    /// and every navigation handler set it back to false.
+    /// Static guard so re-enabling the panel in the same attempt does not rerun the sequence. Awake,
+    /// which runs before the first OnEnable, and every navigation handler set it back to false.
     /// </summary>
     public static bool failplayonce = false;
     public InitTweens _initween;
@@ -43,7 +43,7 @@ public class Fail : MonoBehaviour
 
     int ResumeCoins = 300;
 
-	void Start()
+	void Awake()
 	{
 		obj = this;
 		failplayonce = false;

@@ -403,7 +403,8 @@ public class Upgrade : MonoBehaviour {
     public void ShareSecondBike()
     {
         print("share second Bike");
-		GirlGameConfigs.mee.shareFB (string.Empty);
+		if (GirlGameConfigs.mee)
+			GirlGameConfigs.mee.shareFB (string.Empty);
         // Unlocks after a fixed 3 s delay, whatever the share result is. The name passed to Invoke
         // must match the method name exactly.
         Invoke("sharedSecondBike", 3f);
@@ -412,7 +413,8 @@ public class Upgrade : MonoBehaviour {
     public void ShareFourthBike()
     {
         print("share fourth Bike");
-		GirlGameConfigs.mee.shareFB (string.Empty);
+		if (GirlGameConfigs.mee)
+			GirlGameConfigs.mee.shareFB (string.Empty);
         Invoke("sharedFourthBike", 3f);
     }
 

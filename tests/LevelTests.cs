@@ -125,7 +125,12 @@ public class LevelTests : Play
         Assert.NotNull(Find("FreeResumesBtn"));
         Do("wait 1");
         Assert.Equal("19", Text("_closetimer"));
-        Do("wait 19");
+        GameObject panel = Find("Fail");
+        panel.SetActive(false);
+        panel.SetActive(true);
+        Do("wait 2");
+        Assert.Equal("17", Text("_closetimer"));
+        Do("wait 17");
         Assert.Equal((false, true, true), (Find("instantpage") != null, Find("failpage") != null, Find("falldown") != null));
         Assert.Equal(("10", "10"), (Text("DispLevelCoins"), Text("_displaycoins")));
         Assert.Equal(Math.Round(Speedfind.kkdist / 4f, 2).ToString(), Text("DispDistance"));

@@ -24,7 +24,6 @@ public abstract class Play
         GameManager.selectedlevel = 1;
         GameManager.selectedbike = 1;
         CheckPointController.Reset();
-        Fail.failplayonce = false;
         UIManager.Externalload = UIManager.DefaultPage.None;
         GirlGameConfigs.PayForTest(false);
         GirlGameConfigs.no4Popups = false;
